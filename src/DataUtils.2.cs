@@ -128,8 +128,7 @@ namespace RalraVan {
 
         /// <summary>
         /// Builds a page from child elements of an XML node, using the same field names as the
-        /// DataRow overload. The XML lookup for the template page id uses the element name
-        /// "TemplatePagID".
+        /// DataRow overload.
         /// </summary>
         public static PageProperties Create(XmlNode node)
         {
@@ -161,7 +160,7 @@ namespace RalraVan {
             pageProperties.PageFeaturedImage = DataUtils.GetXMLStr(node, "PageFeaturedImage");
             pageProperties.PageTemplateLayoutType = DataUtils.GetXMLStr(node, "PageTemplateLayoutType");
             pageProperties.PageIsRoot = DataUtils.GetXMLBool(node, "PageIsRoot");
-            pageProperties.TemplatePageID = DataUtils.GetXMLInt(node, "TemplatePagID");
+            pageProperties.TemplatePageID = DataUtils.GetXMLInt(node, "TemplatePageID");
             pageProperties.PageIsTrashed = DataUtils.GetXMLBool(node, "PageIsTrashed");
             pageProperties.PageIsTemplate = DataUtils.GetXMLBool(node, "PageIsTemplate");
             pageProperties.PageCreateDate = DataUtils.GetXMLDateTime(node, "PageCreateDate");
@@ -408,7 +407,9 @@ public class ImageUtils
 
         public static void SaveJpeg(string path, Bitmap img, long quality)
         {
-            img.Save(path, ImageFormat.Jpeg);
+            EncoderParameters encoderParams = new EncoderParameters(1);
+            encoderParams.Param[0] = new EncoderParameter(Encoder.Quality, quality);
+            img.Save(path, GetEncoderInfo("image/jpeg"), encoderParams);
         }
         /// <summary>
         /// Returns the image codec with the given mime type

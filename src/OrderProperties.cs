@@ -151,7 +151,7 @@ namespace RalraVan {
             orderProperties.DoJurisTaxShipping = DataUtils.GetBool(dr, "DoJurisTaxShipping");
             orderProperties.ShipTrackNumber = DataUtils.GetStr(dr, "ShipTrackNumber");
             orderProperties.ShipDate = DataUtils.GetStr(dr, "ShipDate");
-            orderProperties.ShipInfoEmailSentDate = DataUtils.GetStr(dr, "ShipDate");
+            orderProperties.ShipInfoEmailSentDate = DataUtils.GetStr(dr, "ShipInfoEmailSentDate");
             orderProperties.OrderInstructions = DataUtils.GetStr(dr, "OrderInstructions");
             orderProperties.SaleOrReturnEnum = DataUtils.GetStr(dr, "SaleOrReturnEnum");
             orderProperties.Origination = DataUtils.GetStr(dr, "Origination");

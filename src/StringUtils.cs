@@ -93,9 +93,7 @@ namespace RalraVan
 
         public static string EncodeTo64(string toEncode)
         {
-            // ASCII turns each non-ASCII character into '?', so a round trip only holds for ASCII
-            // text.
-            byte[] toEncodeAsBytes = System.Text.Encoding.ASCII.GetBytes(toEncode);
+            byte[] toEncodeAsBytes = System.Text.Encoding.UTF8.GetBytes(toEncode);
             string returnValue = System.Convert.ToBase64String(toEncodeAsBytes);
             return returnValue;
         }
@@ -103,7 +101,7 @@ namespace RalraVan
         {
             byte[] encodedDataAsBytes = System.Convert.FromBase64String(encodedData);
             string returnValue =
-               System.Text.Encoding.ASCII.GetString(encodedDataAsBytes);
+               System.Text.Encoding.UTF8.GetString(encodedDataAsBytes);
             return returnValue;
         }
         public static string EncodeMD5(string toEncode)

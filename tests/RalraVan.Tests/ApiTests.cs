@@ -106,6 +106,14 @@ public class ApiTests : IClassFixture<ApiService>
     }
 
     [Fact]
+    public void NonAsciiArgWithoutCompression()
+    {
+        Dictionary<string, object> args = new Dictionary<string, object>();
+        args.Add("Name", "Zo\u00eb");
+        Assert.Equal("Zo\u00eb", new APIRequest(API.BuildRequest(args)).args["Name"]);
+    }
+
+    [Fact]
     public void EnvelopeErrorAndBlankMethod()
     {
         APIEnvelope error = new APIEnvelope(API.BuildEnvelope("Echo", null, null, "It failed", false, false));
