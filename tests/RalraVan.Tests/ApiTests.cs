@@ -13,13 +13,18 @@ public class ApiService : IDisposable
 
     public ApiService()
     {
+        Url = FreeLoopbackUrl();
+        stub = new ECApiStub(Url);
+        stub.Start();
+    }
+
+    public static string FreeLoopbackUrl()
+    {
         TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
         int port = ((IPEndPoint)probe.LocalEndpoint).Port;
         probe.Stop();
-        Url = "http://127.0.0.1:" + port + "/";
-        stub = new ECApiStub(Url);
-        stub.Start();
+        return "http://127.0.0.1:" + port + "/";
     }
 
     public void Dispose()

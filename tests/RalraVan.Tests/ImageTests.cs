@@ -23,4 +23,12 @@ public class ImageTests
         File.Delete(low);
         File.Delete(high);
     }
+
+    [Fact]
+    public void ResizeImageKeepsTheAspectRatio()
+    {
+        Image resized = ImageUtils.ResizeImage(new Bitmap(800, 600), new Size(200, 200));
+        Assert.Equal(new Size(200, 150), resized.Size);
+        Assert.Null(ImageUtils.GetEncoderInfo("image/unknown"));
+    }
 }
