@@ -73,7 +73,7 @@ namespace RalraVan {
         {
 
             // Start from unpublished so that every path that does not set the flag to true,
-            // including unknown status codes and status 2 with neither date met, ends as false.
+            // including unknown status codes and status 2 outside its dates, ends as false.
             page.IsPublished = false;
 
             // Comparisons run in UTC, so both stored dates are converted with ToUniversalTime
@@ -115,11 +115,11 @@ namespace RalraVan {
 
             else if (page.PagePublishStatus.Value == 2)
             {
-                if (!string.IsNullOrEmpty(page.PagePublishOnDate) && now >= publishDate)
+                if (!string.IsNullOrEmpty(page.PagePublishOnDate) && now >= publishDate && (string.IsNullOrEmpty(page.PageExpiresOnDate) || now < expireDate))
                 {
 					page.IsPublished = true;
 				}
-                if (!string.IsNullOrEmpty(page.PageExpiresOnDate) && now < expireDate)
+                if (!string.IsNullOrEmpty(page.PageExpiresOnDate) && now < expireDate && (string.IsNullOrEmpty(page.PagePublishOnDate) || now >= publishDate))
                 {
 					page.IsPublished = true;
 				}

@@ -76,14 +76,14 @@ namespace RalraVan {
 
 
         /// <summary>
-        /// Passes when the text contains letters next to non-letters in either order. A null
-        /// password throws from Regex.IsMatch.
+        /// Passes when the text is at least six characters long and contains letters next to
+        /// non-letters in either order. A null password throws from Regex.IsMatch.
         /// </summary>
         public static bool IsValidPassword(string Password)
         {
             //this is to assure the password is NOt just letters or symbols, it must include at least 1 number or letter as well.
             return
-                Regex.IsMatch(Password, @"(?=.{6,})[a-zA-Z]+[^a-zA-Z]+|[^a-zA-Z]+[a-zA-Z]+");
+                Regex.IsMatch(Password, @"(?=.{6,})([a-zA-Z]+[^a-zA-Z]+|[^a-zA-Z]+[a-zA-Z]+)");
         }
 
 
@@ -113,7 +113,7 @@ namespace RalraVan {
                 case "Discover":
                     {
 
-                        if (PayCCNumber.Substring(0, 3) == "601") { okay = true; }
+                        if (PayCCNumber.Substring(0, 3) == "601" || Regex.IsMatch(PayCCNumber, "^(622|64[4-9]|65)")) { okay = true; }
                         break;
                     }
 
@@ -170,6 +170,7 @@ namespace RalraVan {
             }
             finally
             {
+                if (streamWriter != null) { streamWriter.Dispose(); }
                 streamWriter = null;
             }
         }

@@ -105,6 +105,8 @@ namespace RalraVan
             thisPaymentProperties.Tables[0].Columns.Add("PaymentVoidResponse", typeof(string));
             thisPaymentProperties.Tables[0].Columns.Add("PaymentVoidDate", typeof(DateTime));
             thisPaymentProperties.Tables[0].Columns.Add("IsSuccessfulTransaction", typeof(Boolean));
+            thisPaymentProperties.Tables[0].Columns.Add("BillFirstName", typeof(string));
+            thisPaymentProperties.Tables[0].Columns.Add("BillLastName", typeof(string));
             
 
             //Build Dataset Start            
@@ -138,7 +140,9 @@ namespace RalraVan
                 PaymentCapturedDate,
                 PaymentVoidResponse,
                 PaymentVoidDate,
-                IsSuccessfulTransaction
+                IsSuccessfulTransaction,
+                BillFirstName,
+                BillLastName
 
             );
             //Build Dataset End
@@ -189,6 +193,8 @@ namespace RalraVan
             thisPaymentPropertiesObj.PaymentVoidResponse = DataUtils.GetStr(dr, "PaymentVoidResponse");
             thisPaymentPropertiesObj.PaymentVoidDate = DataUtils.GetDateTime(dr, "PaymentVoidDate");
             thisPaymentPropertiesObj.IsSuccessfulTransaction = DataUtils.GetBool(dr, "IsSuccessfulTransaction");
+            thisPaymentPropertiesObj.BillFirstName = DataUtils.GetStr(dr, "BillFirstName");
+            thisPaymentPropertiesObj.BillLastName = DataUtils.GetStr(dr, "BillLastName");
             return thisPaymentPropertiesObj;
         }
 

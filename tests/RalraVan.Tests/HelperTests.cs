@@ -26,6 +26,7 @@ public class HelperTests
     {
         Assert.True(MiscUtils.IsValidPassword("secret1"));
         Assert.False(MiscUtils.IsValidPassword("secret"));
+        Assert.False(MiscUtils.IsValidPassword("1a"));
         Assert.True(MiscUtils.IsValidEmailAddress("zoe@example.com"));
         Assert.False(MiscUtils.IsValidEmailAddress("zoe@example"));
     }
@@ -35,6 +36,7 @@ public class HelperTests
     {
         Assert.True(MiscUtils.IsCreditCardProbablyValid("Visa", "4111111111111111"));
         Assert.True(MiscUtils.IsCreditCardProbablyValid("Amex", "378282246310005"));
+        Assert.True(MiscUtils.IsCreditCardProbablyValid("Discover", "6500000000000002"));
         Assert.False(MiscUtils.IsCreditCardProbablyValid("Visa", "5555555555554444"));
         Assert.True(MiscUtils.IsCreditCardProbablyValid("Unknown", "0000"));
     }

@@ -63,6 +63,9 @@ public class PageTests
         Assert.False(Published(0, "2000-01-01", null));
         Assert.True(Published(2, "2000-01-01", null));
         Assert.False(Published(2, "2999-01-01", "2000-01-01"));
+        Assert.False(Published(2, "2000-01-01", "2001-01-01"));
+        Assert.False(Published(2, "2999-01-01", "2999-06-01"));
+        Assert.True(Published(2, null, "2999-01-01"));
         Assert.False(Published(2, null, null));
         Assert.Throws<InvalidOperationException>(() => Published(null, null, null));
     }

@@ -128,6 +128,8 @@ public class RecordTests
         payment.PaymentID = "P1";
         payment.OrderID = "O1";
         payment.CardHolderName = "Zoe Doe";
+        payment.BillFirstName = "Zoe";
+        payment.BillLastName = "Doe";
         payment.PaymentAmountAttempted = 12.50m;
         payment.PaymentCreateDate = new DateTime(2024, 3, 7, 10, 30, 0);
         payment.IsSuccessfulTransaction = true;
@@ -138,6 +140,8 @@ public class RecordTests
         Assert.Equal("P1", back.PaymentID);
         Assert.Equal("O1", back.OrderID);
         Assert.Equal("Zoe Doe", back.CardHolderName);
+        Assert.Equal("Zoe", back.BillFirstName);
+        Assert.Equal("Doe", back.BillLastName);
         Assert.Equal(12.50m, back.PaymentAmountAttempted);
         Assert.Equal(payment.PaymentCreateDate, back.PaymentCreateDate);
         Assert.True(back.IsSuccessfulTransaction);
