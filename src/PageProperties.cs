@@ -88,8 +88,7 @@ namespace RalraVan {
                 // Convert.ToDateTime parses with the current thread culture, so the stored string
                 // has to be in a form that culture reads. A string it cannot read throws
                 // FormatException.
-                DateTime tempPagePublishDate = Convert.ToDateTime(page.PagePublishOnDate);
-                publishDate = tempPagePublishDate.ToUniversalTime();
+                publishDate = Convert.ToDateTime(page.PagePublishOnDate).ToUniversalTime();
 			}
 
             DateTime expireDate = default(DateTime);
@@ -102,18 +101,18 @@ namespace RalraVan {
 			
             // The dates are parsed before this check, so a bad date string throws even for status
             // 0 or 1.
-            if (page.PagePublishStatus.Value == 1)
+            if (page.PagePublishStatus.Value == (int)Enums.PublishStatus.Published)
             {
 				page.IsPublished = true;
 				return;
             }
-            else if (page.PagePublishStatus.Value == 0)
+            else if (page.PagePublishStatus.Value == (int)Enums.PublishStatus.Unpublished)
             {
 				page.IsPublished = false;
 				return;
 			}
 
-            else if (page.PagePublishStatus.Value == 2)
+            else if (page.PagePublishStatus.Value == (int)Enums.PublishStatus.PublishByDate)
             {
                 if (!string.IsNullOrEmpty(page.PagePublishOnDate) && now >= publishDate && (string.IsNullOrEmpty(page.PageExpiresOnDate) || now < expireDate))
                 {
