@@ -19,9 +19,9 @@ public class ImageUtils
             //Calulate  width with new desired size
             float nPercentW = 0;
             float nPercentH = 0;
-            nPercentW = ((float)size.Width / (float)sourceWidth);
+            nPercentW = ((float)size.Width / sourceWidth);
             //Calculate height with new desired size
-            nPercentH = ((float)size.Height / (float)sourceHeight);
+            nPercentH = ((float)size.Height / sourceHeight);
             // The smaller ratio is taken so that neither side overflows the box. Taking the larger
             // ratio would crop or stretch one side past the requested size.
             if (nPercentH < nPercentW)
@@ -41,7 +41,7 @@ public class ImageUtils
             //Create a new bitmap . which will be the returned one
             System.Drawing.Bitmap b = new System.Drawing.Bitmap(destWidth, destHeight);
             //Create a graphic based on the new bitmap
-            Graphics g = Graphics.FromImage((System.Drawing.Image)b);
+            Graphics g = Graphics.FromImage(b);
             // Set the properties for the new graphic file
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             // Draw the new graphic based on the resized bitmap

@@ -82,7 +82,7 @@ namespace RalraVan
                     // matter: the upper and lower case forms of the same ID match. A null
                     // CategoryID throws on ToUpper, and a string that is not a Guid throws
                     // FormatException. This applies to the argument and to each stored CategoryID.
-                    if (new Guid(catEX.CategoryID) == new Guid(((string)CategoryID.ToUpper()))) return true;
+                    if (new Guid(catEX.CategoryID) == new Guid(CategoryID.ToUpper())) return true;
                 
                 }
                 
