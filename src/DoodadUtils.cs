@@ -48,7 +48,7 @@ namespace RalraVan {
 				DI.Key = node.Attributes["name"].Value;
 				DI.Value = node.Attributes["value"].Value;
 				if (node.Attributes["type"] != null) {
-					// Top-level types are upper-cased, while sub-property types at line 51 keep
+					// Top-level types are upper-cased, while sub-property types below keep
 					// their original case.
 					DI.Type = node.Attributes["type"].Value.ToUpper();
 				}

@@ -10,7 +10,7 @@ namespace RalraVan {
 		public string WebsiteID;
 		public string ClientID;
 		/// <summary>
-		/// The field name and the column name at line 225 are spelled identically; keep them in
+		/// The field name and the column name read in Create are spelled identically; keep them in
 		/// step if either changes.
 		/// </summary>
 		public string WesiteLicenseLevel;
@@ -31,7 +31,7 @@ namespace RalraVan {
 		public string BusinessStateProvIDPostalAbrev;
 		public string BusinessPostalCode;
 		/// <summary>
-		/// Spelled with three "s" to match the column read at line 250.
+		/// Spelled with three "s" to match the column read in Create.
 		/// </summary>
 		public string BusinesssCountryIDPostalAbrev;
 		public string BusinessPhone;
