@@ -18,13 +18,13 @@ namespace RalraVan
         /// </summary>
         public static DataSet CallForDataSet(string apiURL, string method, Dictionary<string, object> args, bool compressRequest, bool compressResponse)
         {
-            APIEnvelope c = Call(apiURL, method, args, compressRequest, compressResponse);
-            return DataUtils.GetDataSetFromXML(c.rawResponse);
+            APIEnvelope apiEnvelope = Call(apiURL, method, args, compressRequest, compressResponse);
+            return DataUtils.GetDataSetFromXML(apiEnvelope.rawResponse);
         }
         public static DataSet CallForDataSet(string apiURL, string method, object args, bool compressRequest, bool compressResponse)
         {
-            APIEnvelope c = Call(apiURL, method, args, compressRequest, compressResponse);
-            return DataUtils.GetDataSetFromXML(c.rawResponse);
+            APIEnvelope apiEnvelope = Call(apiURL, method, args, compressRequest, compressResponse);
+            return DataUtils.GetDataSetFromXML(apiEnvelope.rawResponse);
         }
 
         /// <summary>

@@ -41,14 +41,14 @@ namespace RalraVan {
 
             System.Net.WebResponse oResponse = oRequest.GetResponse();
 
-            Stream oReader = oResponse.GetResponseStream();
+            Stream oStream = oResponse.GetResponseStream();
 
-            StreamReader s_in = new System.IO.StreamReader(oReader);
+            StreamReader s_in = new System.IO.StreamReader(oStream);
 
             string htmlPage = s_in.ReadToEnd();
 
             s_in.Close();
-            oReader.Close();
+            oStream.Close();
 
             return htmlPage;
         }

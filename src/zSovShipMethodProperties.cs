@@ -32,14 +32,14 @@ namespace RalraVan {
         /// </summary>
         public static zSovShipMethodProperties Create(DataRow dr)
         {
-            zSovShipMethodProperties Item = new zSovShipMethodProperties();
+            zSovShipMethodProperties shipMethod = new zSovShipMethodProperties();
 
-            Item.SovShipMethodIDCode = DataUtils.GetStr(dr, "SovShipMethodIDCode");
-            Item.SovShipMethodName = DataUtils.GetStr(dr, "SovShipMethodName");
-            Item.SovShipMethodProviderIDCode = DataUtils.GetStr(dr, "SovShipMethodProviderIDCode");
+            shipMethod.SovShipMethodIDCode = DataUtils.GetStr(dr, "SovShipMethodIDCode");
+            shipMethod.SovShipMethodName = DataUtils.GetStr(dr, "SovShipMethodName");
+            shipMethod.SovShipMethodProviderIDCode = DataUtils.GetStr(dr, "SovShipMethodProviderIDCode");
 
 
-            return Item;
+            return shipMethod;
         }
 
         /// <summary>
