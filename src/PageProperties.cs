@@ -114,11 +114,10 @@ namespace RalraVan {
 
             else if (page.PagePublishStatus.Value == (int)Enums.PublishStatus.PublishByDate)
             {
-                if (!string.IsNullOrEmpty(page.PagePublishOnDate) && now >= publishDate && (string.IsNullOrEmpty(page.PageExpiresOnDate) || now < expireDate))
-                {
-					page.IsPublished = true;
-				}
-                if (!string.IsNullOrEmpty(page.PageExpiresOnDate) && now < expireDate && (string.IsNullOrEmpty(page.PagePublishOnDate) || now >= publishDate))
+                // At least one date must be set, and each date that is set must allow the page.
+                if ((!string.IsNullOrEmpty(page.PagePublishOnDate) || !string.IsNullOrEmpty(page.PageExpiresOnDate))
+                    && (string.IsNullOrEmpty(page.PagePublishOnDate) || now >= publishDate)
+                    && (string.IsNullOrEmpty(page.PageExpiresOnDate) || now < expireDate))
                 {
 					page.IsPublished = true;
 				}
